@@ -30,10 +30,10 @@ public class EnemyActivation1 : MonoBehaviour {
     public static bool ActiveBool11;
     public static bool ActiveBool12;
 
-    private EnemyAI enemyAI;
+    private EnemyBase enemyAI;
     void Start()
     {
-        enemyAI = GetComponent<EnemyAI>();
+        enemyAI = GetComponent<EnemyBase>();
         // Start needs an object tagged Player in the scene.
         player = GameObject.FindWithTag("Player").transform;
         // Every instance clears the flags in Start, so they all begin the scene false.

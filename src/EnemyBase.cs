@@ -34,7 +34,7 @@ public class EnemyBase : MonoBehaviour
     public static bool Enemy1;
 
     #region Enemy_Models
-    private enemy_sight es;
+    private Enemy_frontView es;
     #endregion
 
     #region patrol

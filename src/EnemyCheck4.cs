@@ -4,7 +4,7 @@ using UnityEngine.AI;
 public class EnemyCheck4 : MonoBehaviour
 {
     public FireEnemyPistol Fe;
-    public Patrol FPP;
+    public Enemy_Patrol FPP;
     public NavMeshAgent FPP2;
     public Transform Model;
     public AnimationClip Idle;
@@ -17,7 +17,7 @@ public class EnemyCheck4 : MonoBehaviour
     {
         Fe = GetComponent<FireEnemyPistol>();
         Fe.enabled = false;
-        FPP = GetComponent<Patrol>();
+        FPP = GetComponent<Enemy_Patrol>();
         // Patrol and its NavMeshAgent run until activation, then both are disabled so the agent
         // stops steering the enemy while it fires.
         FPP.enabled = true;

@@ -4,7 +4,7 @@ using UnityEngine.AI;
 public class EnemyCheck5 : MonoBehaviour
 {
     public FireEnemyPistol Fe;
-    public Patrol FPP;
+    public Enemy_Patrol FPP;
     public NavMeshAgent FPP2;
     public Transform Model;
     public AnimationClip Idle;
@@ -17,7 +17,7 @@ public class EnemyCheck5 : MonoBehaviour
     {
         Fe = GetComponent<FireEnemyPistol>();
         Fe.enabled = false;
-        FPP = GetComponent<Patrol>();
+        FPP = GetComponent<Enemy_Patrol>();
         // Patrolling runs until activation, when Patrol and the NavMeshAgent are both switched off
         // and firing takes over.
         FPP.enabled = true;

@@ -9,7 +9,7 @@ using UnityEngine.AI;
 public class EnemyCheck6 : MonoBehaviour
 {
     public FireEnemyPistol Fe;
-    public Patrol FPP; // Patrol.cs variable script reference
+    public Enemy_Patrol FPP; // Enemy_Patrol.cs variable script reference
     public NavMeshAgent FPP2;
 
     public Transform Model; // character model reference for enemy
@@ -40,7 +40,7 @@ public class EnemyCheck6 : MonoBehaviour
         Fe.enabled = false; // fire continousouly eseen in Assets -> script -> FireEnemyPistol.cs
 
         // Patrol screipt
-        FPP = GetComponent<Patrol>();
+        FPP = GetComponent<Enemy_Patrol>();
         FPP.enabled = true; // enable patrolling
         FPP2 = GetComponent<NavMeshAgent>();
         // Both start on, so the enemy patrols until its activation flag is set.
