@@ -24,6 +24,17 @@ public abstract class SceneTest
 
     protected static AnimationClip Clip(string name) => new AnimationClip { name = name };
 
+    protected static GameObject Player(float x = 0f, float z = 0f) => Make("Player", x, z, "Player", box: true);
+
+    /// <summary>The enemy's pistol, firing its flame from the enemy itself.</summary>
+    protected static FireEnemyPistol Pistol(GameObject enemy)
+    {
+        var pistol = enemy.AddComponent<FireEnemyPistol>();
+        pistol.flame = Make("flame");
+        pistol.flamePos = enemy.transform;
+        return pistol;
+    }
+
     /// <summary>Loads a scene of that name, then the main camera with GameController and the four panels it finds.</summary>
     protected static GameController Level(string scene)
     {
