@@ -107,10 +107,15 @@ namespace UnityEngine
                     if ((!boxes[i].isTrigger && !boxes[j].isTrigger) || !Overlap(boxes[i], boxes[j])) continue;
                     now.Add(pair);
                     if (touching.Contains(pair)) continue;
-                    foreach (var c in boxes[i].gameObject.components.OfType<MonoBehaviour>().Where(c => c.enabled).ToList()) Engine.Send(c, "OnTriggerEnter", boxes[j]);
-                    foreach (var c in boxes[j].gameObject.components.OfType<MonoBehaviour>().Where(c => c.enabled).ToList()) Engine.Send(c, "OnTriggerEnter", boxes[i]);
+                    Enter(boxes[i], boxes[j]);
+                    Enter(boxes[j], boxes[i]);
                 }
             touching = now;
+
+            void Enter(BoxCollider box, BoxCollider other)
+            {
+                foreach (var c in box.gameObject.components.OfType<MonoBehaviour>().Where(c => c.enabled).ToList()) Engine.Send(c, "OnTriggerEnter", other);
+            }
         }
 
         static bool Overlap(BoxCollider a, BoxCollider b)
