@@ -8,21 +8,40 @@ using Xunit;
 /// <summary>Patrols and guards: how they move, look and decide to fire.</summary>
 public class GuardTests : SceneTest
 {
+    /// <summary>A front view on the enemy, its pistol off until the view finds the player.</summary>
+    static FireEnemyPistol FrontView(GameObject enemy, float sight, float length)
+    {
+        var view = enemy.AddComponent<Enemy_frontView>();
+        view.Enemy_Sight = sight;
+        view.Front_View = length;
+        view.Firing = Clip("Firing");
+        view.walking = Clip("Walk");
+        var pistol = Pistol(enemy);
+        pistol.enabled = false;
+        return pistol;
+    }
+
     [Fact]
-    public void PatrolWalksBetweenTheTwoWaypointsItsTagNames()
+    public void PatrolWalksBetweenTheTwoWaypointsItsTagNamesAndItsFrontViewLooksWhereItWalks()
     {
         Make("A", 10f);
         Make("B", -10f);
+        Player(-15f);
         var enemy = Make("Enemy", tag: "Enemy1");
         var animation = enemy.AddComponent<Animation>();
         enemy.AddComponent<NavMeshAgent>();
         enemy.AddComponent<Enemy_Patrol>().walking = Clip("Walk");
+        var pistol = FrontView(enemy, 0.5f, 10f);
         Engine.Run(4.6f);
         Assert.InRange(enemy.transform.position.x, 8.5f, 9.5f);
-        Assert.True(animation.IsPlaying("Walk"));
+        Assert.True(animation.IsPlaying("Walk") && !pistol.enabled);
 
         Engine.Run(2f);
         Assert.InRange(enemy.transform.position.x, 4f, 6f);
+        Assert.True(enemy.transform.forward.x < -0.9f);
+
+        Engine.Run(5f);
+        Assert.True(pistol.enabled && animation.IsPlaying("Firing"));
     }
 
     [Fact]
@@ -56,13 +75,7 @@ public class GuardTests : SceneTest
         Player(2f, 10f);
         var enemy = Make("Enemy", box: true);
         var animation = enemy.AddComponent<Animation>();
-        var view = enemy.AddComponent<Enemy_frontView>();
-        view.Enemy_Sight = 3f;
-        view.Front_View = 20f;
-        view.Firing = Clip("Firing");
-        view.walking = Clip("Walk");
-        var pistol = Pistol(enemy);
-        pistol.enabled = false;
+        var pistol = FrontView(enemy, 3f, 20f);
         Engine.Frame();
         Assert.True(pistol.enabled && animation.IsPlaying("Firing"));
         Assert.True(enemy.transform.forward.x > 0.1f);

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine, which cannot be had here: a navigation agent with no nav mesh.
-// While enabled, with a path and not stopped, it moves straight toward its destination.
+// While enabled, with a path and not stopped, it moves straight toward its destination and turns
+// the object, about the up axis only, to face the way it moves.
 namespace UnityEngine.AI
 {
     public class NavMeshAgent : Behaviour
@@ -21,8 +22,11 @@ namespace UnityEngine.AI
 
         internal void Move(float deltaTime)
         {
-            if (enabled && hasPath && !isStopped)
-                transform.position = Vector3.MoveTowards(transform.position, destination, speed * deltaTime);
+            if (!enabled || !hasPath || isStopped) return;
+            var way = destination - transform.position;
+            way.y = 0f;
+            if (way.magnitude > 0f) transform.rotation = Quaternion.LookRotation(way);
+            transform.position = Vector3.MoveTowards(transform.position, destination, speed * deltaTime);
         }
     }
 }
