@@ -52,7 +52,7 @@ public class EnemyAIPatrol : MonoBehaviour {
             Velocity = Vector3.zero;
         }
 
-        GetComponent<Rigidbody>().velocity = transform.forward * Speed;
+        GetComponent<Rigidbody>().velocity = Velocity;
 
         transform.LookAt(Target);
 

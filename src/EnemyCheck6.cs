@@ -62,7 +62,7 @@ public class EnemyCheck6 : MonoBehaviour
 
             // When the ray hits nothing, neither branch below runs and the previous fire and
             // patrol state carries over.
-            if (Physics.Raycast(transform.position, transform.forward * enemyRange, out hit)) // raycast from enemy
+            if (Physics.Raycast(transform.position, transform.forward, out hit, enemyRange)) // raycast from enemy
             {
                  
                     // Something blocks the view, so firing and patrolling stop. The agent stays
@@ -101,7 +101,7 @@ public class EnemyCheck6 : MonoBehaviour
             // blocks in step when changing any one of them.
             transform.LookAt(Player);
 
-            if (Physics.Raycast(transform.position, transform.forward * enemyRange, out hit))
+            if (Physics.Raycast(transform.position, transform.forward, out hit, enemyRange))
             {
 
                 if (hit.collider.tag != "Player")
@@ -130,7 +130,7 @@ public class EnemyCheck6 : MonoBehaviour
         {
             transform.LookAt(Player);
 
-            if (Physics.Raycast(transform.position, transform.forward * enemyRange, out hit))
+            if (Physics.Raycast(transform.position, transform.forward, out hit, enemyRange))
             {
 
                 if (hit.collider.tag != "Player")
@@ -163,7 +163,7 @@ public class EnemyCheck6 : MonoBehaviour
         if (EnemyActivation1.ActiveBool4 == true && enemy.tag == "Enemy4")
         {
             transform.LookAt(Player);
-            if (Physics.Raycast(transform.position, transform.forward * enemyRange, out hit))
+            if (Physics.Raycast(transform.position, transform.forward, out hit, enemyRange))
             {
 
                 if (hit.collider.tag != "Player")
@@ -192,7 +192,7 @@ public class EnemyCheck6 : MonoBehaviour
         if (EnemyActivation1.ActiveBool5 == true && enemy.tag == "Enemy5")
         {
             transform.LookAt(Player);
-            if (Physics.Raycast(transform.position, transform.forward * enemyRange, out hit))
+            if (Physics.Raycast(transform.position, transform.forward, out hit, enemyRange))
             {
 
                 if (hit.collider.tag != "Player")
@@ -221,7 +221,7 @@ public class EnemyCheck6 : MonoBehaviour
         {
             transform.LookAt(Player);
 
-            if (Physics.Raycast(transform.position, transform.forward * enemyRange, out hit))
+            if (Physics.Raycast(transform.position, transform.forward, out hit, enemyRange))
             {
 
                 if (hit.collider.tag != "Player")
@@ -250,7 +250,7 @@ public class EnemyCheck6 : MonoBehaviour
         {
             transform.LookAt(Player);
 
-            if (Physics.Raycast(transform.position, transform.forward * enemyRange, out hit))
+            if (Physics.Raycast(transform.position, transform.forward, out hit, enemyRange))
             {
 
                 if (hit.collider.tag != "Player")
@@ -279,7 +279,7 @@ public class EnemyCheck6 : MonoBehaviour
         {
             transform.LookAt(Player);
 
-            if (Physics.Raycast(transform.position, transform.forward * enemyRange, out hit))
+            if (Physics.Raycast(transform.position, transform.forward, out hit, enemyRange))
             {
 
                 if (hit.collider.tag != "Player")
@@ -308,7 +308,7 @@ public class EnemyCheck6 : MonoBehaviour
         {
             transform.LookAt(Player);
 
-            if (Physics.Raycast(transform.position, transform.forward * enemyRange, out hit))
+            if (Physics.Raycast(transform.position, transform.forward, out hit, enemyRange))
             {
 
                 if (hit.collider.tag != "Player")
@@ -337,7 +337,7 @@ public class EnemyCheck6 : MonoBehaviour
         {
             transform.LookAt(Player);
 
-            if (Physics.Raycast(transform.position, transform.forward * enemyRange, out hit))
+            if (Physics.Raycast(transform.position, transform.forward, out hit, enemyRange))
             {
 
                 if (hit.collider.tag != "Player")

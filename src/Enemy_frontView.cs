@@ -35,10 +35,11 @@ public class Enemy_frontView : MonoBehaviour
 
     void Checking_EnemyFrontView()
     {
-        // Half-extents are localScale times Enemy_Sight and the sweep length is Front_View. With
-        // no mask, the first collider hit decides. On no hit, the state stays as last set.
+        // Half-extents are localScale times Enemy_Sight and the sweep length is Front_View. The
+        // first collider hit on a layer in ignore_LayerMask decides. On no hit, the state stays as
+        // last set.
         if (Physics.BoxCast(transform.position, transform.localScale * Enemy_Sight, transform.forward, out hit,
-            Quaternion.identity, Front_View))
+            Quaternion.identity, Front_View, ignore_LayerMask))
         {
             if (hit.collider.tag.Contains("Player"))
             {

@@ -102,11 +102,11 @@ public class GameController : MonoBehaviour {
     public int EnemiesLeft;
     public bool check = false;
 	/// <summary>
-	/// Health sets "enemykill" to 1 on a kill and this resets it, so two kills in the same frame
-	/// count only once.
+	/// Health adds 1 to "enemykill" on each kill and this takes them all off the count, then
+	/// resets it, so two kills in the same frame count twice.
 	/// </summary>
-	void Update(){if(PlayerPrefs.GetInt("enemykill") ==1){
-		  enemykilled -=1;	
+	void Update(){if(PlayerPrefs.GetInt("enemykill") >=1){
+		  enemykilled -=PlayerPrefs.GetInt("enemykill");	
 		  PlayerPrefs.SetInt("enemykill",0);}levelClear ();
 
 
@@ -285,6 +285,7 @@ public class GameController : MonoBehaviour {
     //PLAY HOME 
     public void OnMain()
     {
+        AudioListener.volume = 1;
         Time.timeScale = 1;
         isPause = false;
         SceneManager.LoadScene(0);

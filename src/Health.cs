@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Enemy health. It reports each kill to GameController through the "enemykill" PlayerPrefs flag.
+/// Enemy health. It reports each kill to GameController by adding 1 to the "enemykill" PlayerPrefs count.
 /// </summary>
 public class Health : MonoBehaviour
 {
@@ -18,7 +18,7 @@ public class Health : MonoBehaviour
     void Start()
     {
         Deathsound.SetActive(false);
-        // Each enemy clears the kill flag on Start, so an enemy spawning in the same frame as a
+        // Each enemy clears the kill count on Start, so an enemy spawning in the same frame as a
         // kill can erase that kill.
         PlayerPrefs.SetInt("enemykill", 0);
 
@@ -80,7 +80,7 @@ public class Health : MonoBehaviour
         // The enemy is gone 0.01 s later, so the death animation barely plays. The flame clone is
         // destroyed separately after 10 s.
         Destroy(gameObject, 0.01f);
-        PlayerPrefs.SetInt("enemykill", 1);
+        PlayerPrefs.SetInt("enemykill", PlayerPrefs.GetInt("enemykill") + 1);
         Destroy(clone, 10);
     }
 }

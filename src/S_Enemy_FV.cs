@@ -39,10 +39,9 @@ public class S_Enemy_FV : MonoBehaviour
             // player is seen.
             transform.rotation = Quaternion.AngleAxis(angle, Vector3.up);
         }
-        // Starts 1.5 units above the pivot. The *35 only scales the direction, so the ray's range
-        // is unlimited.
-        if (Physics.Raycast(new Vector3(transform.position.x, transform.position.y+1.5f, transform.position.z), transform.forward*35f,
-            out hit))
+        // Starts 1.5 units above the pivot, reaches 35 units and hits only layers in ignoremask.
+        if (Physics.Raycast(new Vector3(transform.position.x, transform.position.y+1.5f, transform.position.z), transform.forward,
+            out hit, 35f, ignoremask))
         {
             if (hit.collider.tag.Contains("Player"))
             {

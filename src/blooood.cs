@@ -27,7 +27,7 @@ public class blooood : MonoBehaviour {
 		{
             GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), Blood);
             // The overlay stays up until delayIt clears the shared flag 0.75 seconds later.
-            Invoke("delayIt",0.75f);
+            if (!IsInvoking("delayIt")) Invoke("delayIt",0.75f);
         }
     }
 }

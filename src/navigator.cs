@@ -45,6 +45,7 @@ public class navigator : MonoBehaviour
 
     public void OnMain()
     {
+        AudioListener.volume = 1f;
         Time.timeScale = 1f;
         GameController.isPause = false;
         // Build index 0 must be the main menu scene.

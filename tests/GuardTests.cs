@@ -16,6 +16,7 @@ public class GuardTests : SceneTest
         view.Front_View = length;
         view.Firing = Clip("Firing");
         view.walking = Clip("Walk");
+        view.ignore_LayerMask = new LayerMask { value = -1 };
         var pistol = Pistol(enemy);
         pistol.enabled = false;
         return pistol;
@@ -67,6 +68,7 @@ public class GuardTests : SceneTest
         Engine.Run(5f);
         Assert.Equal(2, walk.curWayPoint);
         Assert.Equal(Vector3.zero, walk.Velocity);
+        Assert.Equal(Vector3.zero, enemy.GetComponent<Rigidbody>().velocity);
     }
 
     [Fact]
@@ -159,7 +161,7 @@ public class GuardTests : SceneTest
         var guard = enemy.AddComponent<S_Enemy_circle>();
         guard.fire = Clip("Fire");
         guard.idle = Clip("Idle");
-        enemy.AddComponent<S_Enemy_FV>();
+        enemy.AddComponent<S_Enemy_FV>().ignoremask = new LayerMask { value = -1 };
         var pistol = Pistol(enemy);
         pistol.enabled = false;
         Engine.Run(0.5f);

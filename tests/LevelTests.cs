@@ -40,15 +40,18 @@ public class LevelTests : SceneTest
     {
         Level("level 1");
         var health = Enemy();
+        var other = Enemy();
         Engine.Frame();
+
+        // Two kills in one frame, as one shotgun blast makes, count twice.
+        health.Damage(100f);
+        other.Damage(100f);
+        Engine.Frame();
+        Assert.Equal(3, GameController.enemykilled);
 
         health.Damage(100f);
         Engine.Frame();
-        Assert.Equal(4, GameController.enemykilled);
-
-        health.Damage(100f);
-        Engine.Frame();
-        Assert.Equal(4, GameController.enemykilled);
+        Assert.Equal(3, GameController.enemykilled);
     }
 
     [Fact]
@@ -158,9 +161,11 @@ public class LevelTests : SceneTest
         Assert.Equal(1, Application.loadedLevel);
         Assert.False(controller);
 
+        AudioListener.volume = 0.2f;
         Level("level 4").OnMain();
         Engine.Frame();
         Assert.Equal(0, Application.loadedLevel);
+        Assert.Equal(1f, AudioListener.volume);
 
         Level("level 4").OnNext();
         Engine.Frame();
@@ -194,9 +199,11 @@ public class LevelTests : SceneTest
         Assert.False(navigator);
         Assert.Equal(1f, Time.timeScale);
 
+        AudioListener.volume = 0.2f;
         navigator.OnMain();
         Engine.Frame();
         Assert.Equal(0, Application.loadedLevel);
+        Assert.Equal(1f, AudioListener.volume);
     }
 
     [Fact]

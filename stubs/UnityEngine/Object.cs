@@ -121,6 +121,9 @@ namespace UnityEngine
                 Engine.invokes.Add((this, method, Engine.time + time));
         }
 
+        /// <summary>Whether a call of that name on this behaviour is still waiting.</summary>
+        public bool IsInvoking(string methodName) => Engine.invokes.Any(i => i.target == this && i.method.Name == methodName);
+
         public static void print(object message) => Debug.Log(message);
     }
 
