@@ -71,9 +71,9 @@ public class Extra : MonoBehaviour
 	void FIRE()
 	{
 		
-		 GameObject OBJect =(GameObject)Instantiate(flame ,flamePos.transform.position,flamePos.transform.rotation);
+		 GameObject clone = Instantiate(flame ,flamePos.transform.position,flamePos.transform.rotation);
 			// Destroyed after 0.002 s, so the flash lasts about one frame.
-			Destroy(OBJect,0.002f);
+			Destroy(clone,0.002f);
                
  
 			Vector3 position = this.checkHitByEnemy.transform.position - transform.position;

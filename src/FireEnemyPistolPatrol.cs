@@ -65,7 +65,7 @@ public class FireEnemyPistolPatrol : MonoBehaviour {
         Invoke("FixedUpdate1", .02f);
         Model.GetComponent<Animation>().Play(Firing.name);
 
-        GameObject clone = Instantiate(flame, flamePos.transform.position, flamePos.transform.rotation) as GameObject;
+        GameObject clone = Instantiate(flame, flamePos.transform.position, flamePos.transform.rotation);
         // The flame clone lives for 0.002 s, so in practice it shows for about one frame.
         Destroy(clone, 0.002f);
         Vector3 direction = checkHitByEnemy.transform.position-transform.position;

@@ -75,7 +75,7 @@ public class Health : MonoBehaviour
         gameObject.GetComponent<Animation>()["Daying_on_belt"].wrapMode = WrapMode.Once;
         gameObject.GetComponent<Animation>().Play("Daying_on_belt", PlayMode.StopAll);
 
-        GameObject clone = Instantiate(flame, flamePos.transform.position, flamePos.transform.rotation) as GameObject;
+        GameObject clone = Instantiate(flame, flamePos.transform.position, flamePos.transform.rotation);
 
         // The enemy is gone 0.01 s later, so the death animation barely plays. The flame clone is
         // destroyed separately after 10 s.

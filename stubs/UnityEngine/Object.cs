@@ -15,10 +15,10 @@ namespace UnityEngine
         public static bool operator ==(Object a, Object b) => a ? ReferenceEquals(a, b) : !b;
         public static bool operator !=(Object a, Object b) => !(a == b);
 
-        /// <summary>Copies a GameObject with shallow copies of its components.</summary>
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        /// <summary>Copies a GameObject with shallow copies of its components, typed as the original.</summary>
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            var source = (GameObject)original;
+            var source = (GameObject)(Object)original;
             var copy = new GameObject(source.name + " (Clone)") { tag = source.tag, layer = source.layer };
             copy.SetActive(source.activeSelf);
             foreach (var c in source.components.Where(c => c is not Transform))
@@ -26,7 +26,7 @@ namespace UnityEngine
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             copy.transform.localScale = source.transform.localScale;
-            return copy;
+            return copy as T;
         }
 
         /// <summary>Removes obj at the end of the frame in which t seconds of game time have passed.</summary>
