@@ -29,9 +29,9 @@ public class Extra : MonoBehaviour
 			_me = transform;
 		}
 		counter=0;
-		// After 1 s, counterr sets counter to 1, which starts the turning in FixedUpdate. Invoke
-		// finds the method by name, so renaming counterr stops this without an error.
-		Invoke("counterr",1f);
+		// After 1 s, set_Counter sets counter to 1, which starts the turning in FixedUpdate. Invoke
+		// finds the method by name, so renaming set_Counter stops this without an error.
+		Invoke("set_Counter",1f);
 		
 		if(GetComponent<AudioSource>())
 		{
@@ -76,12 +76,12 @@ public class Extra : MonoBehaviour
 			Destroy(clone,0.002f);
                
  
-			Vector3 position = this.checkHitByEnemy.transform.position - transform.position;
+			Vector3 direction = this.checkHitByEnemy.transform.position - transform.position;
                         
  
 			Vector3 origin = this.flamePos.transform.position;
 			RaycastHit hit;
-                        if (Physics.Raycast(origin, position, out hit) == true)
+                        if (Physics.Raycast(origin, direction, out hit) == true)
                         {
                             if (hit.collider.tag == "Player")
                             {
@@ -102,10 +102,10 @@ public class Extra : MonoBehaviour
 
 
                                 // Used only for the debug lines below.
-                                Vector3 BloodPos = hit.point - transform.position;
-                                Vector3 newVec = Vector3.Reflect(BloodPos, hit.normal);
+                                Vector3 v_in = hit.point - transform.position;
+                                Vector3 v_out = Vector3.Reflect(v_in, hit.normal);
                                 Debug.DrawLine(origin, hit.point, Color.red);
-                                Debug.DrawRay(hit.point, newVec, Color.green);
+                                Debug.DrawRay(hit.point, v_out, Color.green);
                             }
                             else
                             {
@@ -132,7 +132,7 @@ public class Extra : MonoBehaviour
 	{
 	        Player_Hit = true;
          }
-	private void counterr()
+	private void set_Counter()
 	{
 		counter=1;
 		

@@ -34,7 +34,7 @@ public class FireEnemyPistol : MonoBehaviour
         counter = 0;
         // Start runs only once, the first time the component is enabled. The 1 s delay therefore
         // applies only to the first activation.
-        Invoke("counterr", 1f);
+        Invoke("set_Counter", 1f);
 
         if (GetComponent<AudioSource>())
         {
@@ -70,12 +70,12 @@ public class FireEnemyPistol : MonoBehaviour
         Destroy(clone, 0.002f);
 
 
-        Vector3 position = this.checkHitByEnemy.transform.position - transform.position;
+        Vector3 direction = this.checkHitByEnemy.transform.position - transform.position;
 
 
         Vector3 origin = this.flamePos.transform.position;
         RaycastHit hit;
-        if (Physics.Raycast(origin, position, out hit) == true)
+        if (Physics.Raycast(origin, direction, out hit) == true)
         {
             if (hit.collider.tag == "Player")
             {
@@ -97,10 +97,10 @@ public class FireEnemyPistol : MonoBehaviour
 
 
 
-                Vector3 BloodPos = hit.point - transform.position;
-                Vector3 newVec = Vector3.Reflect(BloodPos, hit.normal);
+                Vector3 v_in = hit.point - transform.position;
+                Vector3 v_out = Vector3.Reflect(v_in, hit.normal);
                 Debug.DrawLine(origin, hit.point, Color.red);
-                Debug.DrawRay(hit.point, newVec, Color.green);
+                Debug.DrawRay(hit.point, v_out, Color.green);
             }
             else
             {
@@ -125,7 +125,7 @@ public class FireEnemyPistol : MonoBehaviour
     {
         Player_Hit = true;
     }
-    private void counterr()
+    private void set_Counter()
     {
         counter = 1;
 

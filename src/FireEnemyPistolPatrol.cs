@@ -31,9 +31,9 @@ public class FireEnemyPistolPatrol : MonoBehaviour {
         Model.GetComponent<Animation>().Play(Idle.name);
 
         counter = 0;
-        // counter stays 0 for the first second, so FixedUpdate does nothing until counterr sets it
-        // to 1.
-        Invoke("counterr", 1f);
+        // counter stays 0 for the first second, so FixedUpdate does nothing until set_Counter sets
+        // it to 1.
+        Invoke("set_Counter", 1f);
         if (GetComponent<AudioSource>())
         {
             audiosource = GetComponent<AudioSource>();
@@ -62,17 +62,17 @@ public class FireEnemyPistolPatrol : MonoBehaviour {
     {
         // Movement toward target runs 0.02 s after each shot, so while counter is 1 the enemy
         // fires and moves every physics step.
-        Invoke("FixedUpdate1", .02f);
+        Invoke("RunToTarget", .02f);
         Model.GetComponent<Animation>().Play(Firing.name);
 
         GameObject clone = Instantiate(flame, flamePos.transform.position, flamePos.transform.rotation);
         // The flame clone lives for 0.002 s, so in practice it shows for about one frame.
         Destroy(clone, 0.002f);
         Vector3 direction = checkHitByEnemy.transform.position-transform.position;
-        Vector3 StratPoint = flamePos.transform.position;
+        Vector3 StartPoint = flamePos.transform.position;
         RaycastHit hit;
         //CHECK RAY COLLIDES WITH PLAYER OR NOT
-        if (Physics.Raycast(StratPoint, direction, out hit))
+        if (Physics.Raycast(StartPoint, direction, out hit))
         {
             //IF COLLIDES
             if (hit.collider.tag== "Player")
@@ -94,7 +94,7 @@ public class FireEnemyPistolPatrol : MonoBehaviour {
                 Vector3 v_in = hit.point - transform.position; //(HitPoint - 1st point);
                 Vector3 v_out = Vector3.Reflect(v_in, hit.normal);
 
-                Debug.DrawLine(StratPoint, hit.point, Color.red);//DRAW RAY LINE ON SCREEN (START POINT, END POINT, COLOUR)
+                Debug.DrawLine(StartPoint, hit.point, Color.red);//DRAW RAY LINE ON SCREEN (START POINT, END POINT, COLOUR)
                 Debug.DrawRay(hit.point, v_out, Color.green);//DRAW REFLECT RAY LINE ON SCREEN
                 
                
@@ -117,7 +117,7 @@ public class FireEnemyPistolPatrol : MonoBehaviour {
     {
         Player_Hit = true;
     }
-    void counterr()
+    void set_Counter()
     {
         counter = 1;
     }
@@ -125,7 +125,7 @@ public class FireEnemyPistolPatrol : MonoBehaviour {
     /// Sets velocity instead of adding force, so the enemy always moves at runSpeed along its
     /// facing, whatever its mass.
     /// </summary>
-    void FixedUpdate1()
+    void RunToTarget()
     {
         transform.LookAt(target); //ALWAYS LOOK AT TARGET
         GetComponent<Rigidbody>().velocity = transform.forward * runSpeed; //MOVE ENEMY SPEED
