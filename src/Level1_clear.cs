@@ -25,12 +25,12 @@ public class Level1_clear : MonoBehaviour {
 
         if (Enemy1 == null && Enemy2 == null && Enemy3 == null)
         {
-            // OnGUI keeps calling this while the condition holds, so levelc is queued many times.
-            // Each call repeats the same work.
-            Invoke("levelc", 0.8f);
+            // OnGUI keeps calling this while the condition holds, so levelClear is queued many
+            // times. Each call repeats the same work.
+            Invoke("levelClear", 0.8f);
         }
     }
-    void levelc()
+    void levelClear()
     { 
         level.SetActive(true);
         Gun.SetActive(false);

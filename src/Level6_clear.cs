@@ -23,10 +23,10 @@ public class Level6_clear : MonoBehaviour {
 
         if (Enemy1 == null)
         {
-            Invoke("levelc", 1.5f);
+            Invoke("levelClear", 1.5f);
         }
     }
-    void levelc()
+    void levelClear()
     { 
         level.SetActive(true);
         Gun.SetActive(false);

@@ -14,7 +14,7 @@ public class S_Enemy_FV : MonoBehaviour
 
     public LayerMask ignoremask;
 
-    private Vector3 origion;
+    private Vector3 origin;
 
     private bool isSeen;
     
